@@ -69,6 +69,7 @@ public class GameManager : MonoBehaviour {
 		totalHealth = 1;
 
 		orgPos = msnPanel.transform.position;
+		_audiosrc = GetComponent<AudioSource> ();
 
 		StartCoroutine (HideMsnBrfLate ());
 
@@ -79,12 +80,14 @@ public class GameManager : MonoBehaviour {
 	IEnumerator HideMsnBrfLate ()
 	{
 		yield return new WaitForSeconds (10f);
+		HideMsnBriefingNow ();
 	}
 
 	public void ShowMsnBriefing ()
 	{
 		gameMsgs.text = string.Empty;
 		gameMsgs.text = lastMSg;
+		msnPanel.position = orgPos;
 
 		StartCoroutine (HideMsnBrfLate ());
 
@@ -93,6 +96,7 @@ public class GameManager : MonoBehaviour {
 
 	public void HideMsnBriefingNow ()
 	{
+		msnPanel.position = newPos;
 	}
 
 	/// <summary>
@@ -244,7 +248,7 @@ public class GameManager : MonoBehaviour {
 
 	public void KilledPerson ()
 	{
-		gameMsgs.text = "Oh no.. You hit a person";
+		lastMSg = "Oh no.. You hit a person";
 		ShowMsnBriefing ();
 	}
 
