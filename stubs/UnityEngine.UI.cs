@@ -9,12 +9,9 @@ namespace UnityEngine.UI
 
 	public class Image : Component
 	{
-		/// <summary>The alpha that the last fade goes to; the fade itself is not drawn.</summary>
-		public float alpha = 1;
-
+		/// <summary>Nothing is drawn, so there is nothing to fade.</summary>
 		public void CrossFadeAlpha (float alpha, float duration, bool ignoreTimeScale)
 		{
-			this.alpha = alpha;
 		}
 	}
 

@@ -187,8 +187,6 @@ namespace UnityEngine
 		public static implicit operator Vector3 (Vector2 v) { return new Vector3 (v.x, v.y, 0); }
 
 		public static implicit operator Vector2 (Vector3 v) { return new Vector2 (v.x, v.y); }
-
-		public override string ToString () { return "(" + x + ", " + y + ")"; }
 	}
 
 	public struct Vector3
@@ -313,7 +311,7 @@ namespace UnityEngine
 	/// Not Unity's: the engine's part. Objects made since the last Clear form the scene. Each Frame
 	/// wakes behaviours whose object is first active, starts them, updates the active ones, then
 	/// resumes coroutines: after `yield return null` on the next frame, after WaitForSeconds once
-	/// that much scaled time has passed.
+	/// that much scaled time has passed, whether or not their object is still active.
 	/// </summary>
 	public static class Host
 	{
