@@ -16,7 +16,7 @@ namespace UnityEngine
 
 		public static T FindObjectOfType<T> () where T : Object
 		{
-			return Host.objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components).OfType<T> ().FirstOrDefault ();
+			return Host.ActiveComponents ().OfType<T> ().FirstOrDefault ();
 		}
 	}
 
@@ -383,9 +383,14 @@ namespace UnityEngine
 			r.resumeFrame = frame + 1;
 		}
 
+		internal static IEnumerable<Component> ActiveComponents ()
+		{
+			return objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components);
+		}
+
 		static List<MonoBehaviour> Behaviours ()
 		{
-			return objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components).OfType<MonoBehaviour> ().ToList ();
+			return ActiveComponents ().OfType<MonoBehaviour> ().ToList ();
 		}
 
 		static void Call (MonoBehaviour b, string method)
