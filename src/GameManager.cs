@@ -34,6 +34,7 @@ public class GameManager : MonoBehaviour {
 	public static GameManager instance;
 
 	private bool isLC;
+	private bool isGameOver;
 
 	private int Minutes;
 	private int Seconds;
@@ -127,10 +128,10 @@ public class GameManager : MonoBehaviour {
 		pnWait.GetComponent<Image> ().CrossFadeAlpha (1, 0, true);
 		pnWait.SetActive (true);
 
-		// Level always advances. UnlockLevel rises only while it is below the number of level
-		// objects.
+		// Level always advances. UnlockLevel rises only when the level just won was the last one
+		// open, and while it is below the number of level objects.
 		Preferences.Instance.Level++;
-		if (Preferences.Instance.UnlockLevel < FindObjectOfType<LevelManager> ().Levels.Length) {
+		if (Preferences.Instance.UnlockLevel < Preferences.Instance.Level - 1 && Preferences.Instance.UnlockLevel < FindObjectOfType<LevelManager> ().Levels.Length) {
 			Preferences.Instance.UnlockLevel++;
 		}
 		SceneManager.LoadScene ("Loading");
@@ -147,6 +148,10 @@ public class GameManager : MonoBehaviour {
 
 	public void GameOver ()
 	{
+		if (isGameOver) {
+			return;
+		}
+		isGameOver = true;
 		print ("Game Over");
 		dailGamePlay.SetActive (false);
 		dailGameOver.SetActive (true);
@@ -171,6 +176,9 @@ public class GameManager : MonoBehaviour {
 
 	public void LevelComplete ()
 	{
+		if (isLC || isGameOver) {
+			return;
+		}
 		dailGamePlay.SetActive (false);
 		dialLevelComplete.SetActive (true);
 		isLC = true;

@@ -29,6 +29,8 @@ public class GameManagerTests : SceneTest {
 		Host.Run (6);
 		Assert.True (gm.dailGameOver.activeSelf);
 		Assert.False (gm.dailGamePlay.activeSelf);
+		gm.LevelComplete ();
+		Assert.False (gm.dialLevelComplete.activeSelf);
 	}
 
 	[Fact]
@@ -63,22 +65,23 @@ public class GameManagerTests : SceneTest {
 	}
 
 	[Fact]
-	public void NextRaisesLevelAndUnlockLevelUpToTheLevelCount ()
+	public void NextRaisesLevelAndUnlocksTheNextLevelOnlyOnce ()
 	{
 		Preferences.Instance.Level = 4;
-		Preferences.Instance.UnlockLevel = 9;
+		Preferences.Instance.UnlockLevel = 3;
 		gm.LevelComplete ();
 		Assert.True (gm.dialLevelComplete.activeSelf);
 		Assert.True (gm.nextBtn.activeSelf);
 		gm.NextBtn ();
 		Assert.Equal (5, Preferences.Instance.Level);
-		Assert.Equal (10, Preferences.Instance.UnlockLevel);
+		Assert.Equal (4, Preferences.Instance.UnlockLevel);
 		Assert.Equal ("Loading", SceneManager.requestedScene);
 		Assert.False (gm.dialLevelComplete.activeSelf);
 		Assert.True (gm.pnWait.activeSelf);
+		Preferences.Instance.Level = 2;
 		gm.NextBtn ();
-		Assert.Equal (6, Preferences.Instance.Level);
-		Assert.Equal (10, Preferences.Instance.UnlockLevel);
+		Assert.Equal (3, Preferences.Instance.Level);
+		Assert.Equal (4, Preferences.Instance.UnlockLevel);
 
 		gm.BtnMainMenu ();
 		Assert.Equal ("MainMenu", SceneManager.requestedScene);
@@ -102,8 +105,12 @@ public class GameManagerTests : SceneTest {
 		Assert.False (gm.dailGameOver.activeSelf);
 		gm.DamagingCar (0.5f);
 		Assert.True (gm.dailGameOver.activeSelf);
+		Host.Frame ();
+		Advertisement.lastPlacement = null;
+		gm.DamagingCar (0.5f);
+		Host.Run (70);
+		Assert.Null (Advertisement.lastPlacement);
 
-		Host.Run (10);
 		Assert.Equal (new Vector3 (0, 1500, 0), gm.msnPanel.position);
 		gm.KilledPerson ();
 		Assert.Equal ("Oh no.. You hit a person", gm.gameMsgs.text);

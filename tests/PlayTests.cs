@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Xunit;
 
 public class PlayTests : SceneTest {
@@ -70,6 +71,11 @@ public class PlayTests : SceneTest {
 		Assert.False (game.manager.dialLevelComplete.activeSelf);
 		Host.Run (0.2f);
 		Assert.True (game.manager.dialLevelComplete.activeSelf);
+		Host.Frame ();
+		Advertisement.lastPlacement = null;
+		Hit (3);
+		Host.Run (9);
+		Assert.Null (Advertisement.lastPlacement);
 	}
 
 	[Fact]
