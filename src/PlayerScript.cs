@@ -25,8 +25,8 @@ public class PlayerScript : MonoBehaviour
 
         if(col.gameObject.tag == "StopPlayer")
         {
-            // Reaching a StopPlayer trigger ends driving: the driving panel and vehicle are
-            // hidden, and the water panel and second player object are shown.
+            // Reaching a StopPlayer trigger ends the walk: the walking panel and player are
+            // hidden, and the water panel and the player at the hose are shown.
             playerPanel.SetActive(false);
             WaterPanel.SetActive(true);
             player2.SetActive(true);
